@@ -24,7 +24,7 @@ namespace BinaryAnalysisEasy
 			string answer = Console.ReadLine();
 			// Trimming first means an answer typed with leading or trailing spaces hashes the same
 			// as the bare answer.
-			answer = answer.Trim();
+			answer = (answer ?? "").Trim();
 			string hash = "68c6cedc2edc7a6786f05a4419f29f32";
 			byte[] hashByteArr = { 0xAE, 0xE1, 0xEE, 0x52, 0x62, 0x75, 0x7C, 0xF6, 0x7B, 0x61, 0x9F, 0xF6, 0x3E, 0x96, 0x72, 0xB6 };
 			byte[] answerKey;

@@ -36,6 +36,9 @@ namespace BinaryAnalysisEasy.Tests
 			string wrong = Run("countchocula\n");
 			Assert.Contains("not his FAVORITE cereal", wrong);
 			Assert.DoesNotContain("CORRECT", wrong);
+
+			string closed = Run("");
+			Assert.Contains("not his FAVORITE cereal", closed);
 		}
 	}
 }
